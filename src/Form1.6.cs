@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+
+namespace pdf
+{
+    public partial class Form1 : Form
+    {
+        public partial class jsonDetails2
+        {
+            /// <summary>
+            /// Reading or writing Text reads or writes the label field directly.
+            /// </summary>
+            public string Text
+            {
+                get { return label; }
+                set { label = value; }
+            }
+        }
+
+        public class GoodsInfoList详细
+        {
+            public string Segment { get; set; }
+            public string[] means { get; set; }
+        }
+
+    }
+}
