@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
@@ -414,6 +415,70 @@ public partial class Form1 : Form
             Console.WriteLine(er.ToString());
         }
         return "";
+    }
+
+    /// <summary>
+    /// Codes 4, 5, 6, 8 and 10 translate Chinese to English; codes 1, 2, 3, 7 and 9 English to
+    /// Chinese.
+    /// </summary>
+    private static bool 中译英()
+    {
+        int code = ClassMain.InterfaceCount;
+        return code == 4 || code == 5 || code == 6 || code == 8 || code == 10;
+    }
+
+    /// <summary>
+    /// Posts the request to the service and parses its JSON answer; an empty string when the
+    /// request or the answer fails.
+    /// </summary>
+    private static string 请求翻译(string url, string data, Func<string, string> parse)
+    {
+        try
+        {
+            return parse(LanroTra.HttpGetPost.HttpPost(url, data));
+        }
+        catch (Exception er)
+        {
+            Console.WriteLine(er.ToString());
+        }
+        return "";
+    }
+
+    private string getGoogle(string text)
+    {
+        string data = "client=gtx&dt=t&sl=" + (中译英() ? "zh-CN&tl=en" : "en&tl=zh-CN") + "&q=" + HttpUtility.UrlEncode(text);
+        return 请求翻译("http://translate.googleapis.com/translate_a/single", data, body => string.Concat(JArray.Parse(body)[0].Select(sentence => (string)sentence[0])));
+    }
+
+    private string getBaiDu(string text)
+    {
+        string data = (中译英() ? "from=zh&to=en" : "from=en&to=zh") + "&query=" + HttpUtility.UrlEncode(text);
+        return 请求翻译("http://fanyi.baidu.com/transapi", data, body => string.Join("\n", JObject.Parse(body)["data"].Select(part => (string)part["dst"])));
+    }
+
+    private string gettengxun(string text)
+    {
+        JObject request = new JObject
+        {
+            ["header"] = new JObject { ["fn"] = "auto_translation", ["client_key"] = "browser-" + Guid.NewGuid() },
+            ["type"] = "plain",
+            ["model_category"] = "normal",
+            ["source"] = new JObject { ["lang"] = 中译英() ? "zh" : "en", ["text_list"] = new JArray(text) },
+            ["target"] = new JObject { ["lang"] = 中译英() ? "en" : "zh" }
+        };
+        return 请求翻译("http://transmart.qq.com/api/imt", request.ToString(Formatting.None), body => string.Concat(JObject.Parse(body)["auto_translation"].Values<string>()));
+    }
+
+    private string getYouDao(string text)
+    {
+        string url = "http://fanyi.youdao.com/translate?doctype=json&type=" + (中译英() ? "ZH_CN2EN" : "EN2ZH_CN");
+        return 请求翻译(url, "i=" + HttpUtility.UrlEncode(text), body => string.Join("\n", JObject.Parse(body)["translateResult"].Select(line => string.Concat(line.Select(part => (string)part["tgt"])))));
+    }
+
+    private string getSouGou(string text)
+    {
+        string data = (中译英() ? "from=zh-CHS&to=en" : "from=en&to=zh-CHS") + "&text=" + HttpUtility.UrlEncode(text);
+        return 请求翻译("http://fanyi.sogou.com/reventondc/translateV2", data, body => (string)JObject.Parse(body)["data"]["translate"]["dit"]);
     }
 
     /// <summary>

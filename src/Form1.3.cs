@@ -12,24 +12,58 @@ namespace pdf
     {
 
 
-        [DllImport("KERNEL32.DLL", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-        internal static extern bool SetProcessWorkingSetSize(IntPtr pProcess, Int32 dwMinimumWorkingSetSize, Int32 dwMaximumWorkingSetSize);
+        /// <summary>
+        /// Engine 1 has no login or credit check, like engine 4.
+        /// </summary>
+        private void 百度AI翻译ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            百度AI翻译ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8562);
+            谷歌智能云翻译ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8498);
+            谷歌生物医学专用翻译ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8282);
+            toolStripMenuItem8.Text = StringResources.StringTable.ol99ukmDA(8448);
+            toolStripMenuItem9.Text = StringResources.StringTable.ol99ukmDA(8470);
+            toolStripMenuItem4.Text = StringResources.StringTable.ol99ukmDA(8316);
+            toolStripMenuItem5.Text = StringResources.StringTable.ol99ukmDA(8342);
+            toolStripMenuItem6.Text = StringResources.StringTable.ol99ukmDA(8370);
+            有道翻译英译中ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8404);
+            有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
+            ClassMain.InterfaceCount = 1;
+            ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
+            Thread fz10 = new Thread(切换后翻译);
+            fz10.IsBackground = true;
+            fz10.Start();
+        }
 
-        [DllImport("KERNEL32.DLL", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-        internal static extern IntPtr GetCurrentProcess();
-
-        private ToolStripMenuItem 百度AI翻译ToolStripMenuItem;
-        private ToolStripMenuItem 谷歌智能云翻译ToolStripMenuItem;
-        private ToolStripMenuItem 谷歌生物医学专用翻译ToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private ToolStripMenuItem toolStripMenuItem5;
-        private ToolStripMenuItem toolStripMenuItem6;
-        private AxiStylePDF.AxSPApplication axSPApplication1;
-
-        private ToolStripMenuItem 有道翻译英译中ToolStripMenuItem;
-        private ToolStripMenuItem 有道翻译中译英ToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem8;
-        private ToolStripMenuItem toolStripMenuItem9;
+        private void 谷歌智能云翻译ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            isLogin();
+            if (!ClassMain.isLogin)
+            {
+                MessageBox.Show(StringResources.StringTable.ol99ukmDA(20060), StringResources.StringTable.ol99ukmDA(6040), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            // Engine 2 needs at least 100 points, like engine 5.
+            if (ClassMain.jifenNum < 100)
+            {
+                MessageBox.Show(StringResources.StringTable.ol99ukmDA(20074), StringResources.StringTable.ol99ukmDA(20110), MessageBoxButtons.OK, MessageBoxIcon.None);
+                return;
+            }
+            百度AI翻译ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8226);
+            谷歌智能云翻译ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8252);
+            谷歌生物医学专用翻译ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8282);
+            toolStripMenuItem8.Text = StringResources.StringTable.ol99ukmDA(8448);
+            toolStripMenuItem9.Text = StringResources.StringTable.ol99ukmDA(8470);
+            toolStripMenuItem4.Text = StringResources.StringTable.ol99ukmDA(8316);
+            toolStripMenuItem5.Text = StringResources.StringTable.ol99ukmDA(8342);
+            toolStripMenuItem6.Text = StringResources.StringTable.ol99ukmDA(8370);
+            有道翻译英译中ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8404);
+            有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
+            ClassMain.InterfaceCount = 2;
+            ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
+            Thread fz12 = new Thread(切换后翻译);
+            fz12.IsBackground = true;
+            fz12.Start();
+        }
 
         /// <summary>
         /// Switches to engine 3. Login and at least 200 points are required. Both checks run before

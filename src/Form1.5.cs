@@ -94,6 +94,18 @@ namespace pdf
             }
         }
 
+        /// <summary>
+        /// Translates the last text again when the engine chosen since differs from the one that
+        /// translated it.
+        /// </summary>
+        private void 切换后翻译()
+        {
+            if (!string.IsNullOrEmpty(上一次翻译的文本) && ClassMain.InterfaceCount != 上一次翻译的接口)
+            {
+                翻译(上一次翻译的文本);
+            }
+        }
+
         private void aspx_OnDocumentChanged(object sender, _ISPApplicationEvents_OnDocumentChangedEvent e)
         {
             try

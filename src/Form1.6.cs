@@ -6,6 +6,8 @@ namespace pdf
     {
         public partial class jsonDetails2
         {
+            public string label;
+
             /// <summary>
             /// Reading or writing Text reads or writes the label field directly.
             /// </summary>
