@@ -64,7 +64,9 @@ namespace TranslateServer
                 HttpListenerContext context = listener.GetContext();
                 try
                 {
-                    byte[] answer = Encoding.UTF8.GetBytes(Answer(context.Request));
+                    string json = Answer(context.Request);
+                    Console.WriteLine(context.Request.Url.Host + ": " + json);
+                    byte[] answer = Encoding.UTF8.GetBytes(json);
                     context.Response.ContentType = "application/json; charset=utf-8";
                     context.Response.OutputStream.Write(answer, 0, answer.Length);
                 }
