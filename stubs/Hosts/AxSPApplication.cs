@@ -66,11 +66,10 @@ namespace AxiStylePDF
             if (document == null) return;
             foreach (ISPField field in document.Fields.list)
             {
-                ISPField current = field;
                 Control control = field.isButton ? new Button { Text = field.label, AutoSize = true } : (Control)new TextBox { Text = field.Value, Width = 400 };
-                if (!field.isButton) control.TextChanged += (s, e) => current.value = control.Text;
+                if (!field.isButton) control.TextChanged += (s, e) => field.value = control.Text;
                 field.control = control;
-                control.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) OnFieldLButtonDown?.Invoke(this, new _ISPApplicationEvents_OnFieldLButtonDownEvent(current)); };
+                control.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) OnFieldLButtonDown?.Invoke(this, new _ISPApplicationEvents_OnFieldLButtonDownEvent(field)); };
                 fieldPanel.Controls.Add(control);
             }
             OnDocumentChanged?.Invoke(this, new _ISPApplicationEvents_OnDocumentChangedEvent());
