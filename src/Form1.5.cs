@@ -79,13 +79,17 @@ namespace pdf
                     // changing the template pieces breaks 复制原文, 复制译文 and 原文翻译.
                     html = StringResources.StringTable.ol99ukmDA(20312) + System.Net.WebUtility.HtmlEncode(translation) + StringResources.StringTable.ol99ukmDA(21098) + System.Net.WebUtility.HtmlEncode(text) + StringResources.StringTable.ol99ukmDA(22000);
                 }
-                webBrowser1.DocumentText = html;
-                webBrowser1.Refresh();
-                // The context menu is attached only once a result has been shown.
-                if (webBrowser1.ContextMenuStrip == null)
+                // The callers run this on a worker thread, so the browser is updated on the UI thread.
+                Invoke((MethodInvoker)delegate
                 {
-                    webBrowser1.ContextMenuStrip = contextMenuStrip1;
-                }
+                    webBrowser1.DocumentText = html;
+                    webBrowser1.Refresh();
+                    // The context menu is attached only once a result has been shown.
+                    if (webBrowser1.ContextMenuStrip == null)
+                    {
+                        webBrowser1.ContextMenuStrip = contextMenuStrip1;
+                    }
+                });
             }
             catch (Exception ex)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AxiStylePDF;
 using Xunit;
@@ -42,8 +43,13 @@ namespace pdf.Tests
                 }
                 Assert.True(string.IsNullOrEmpty(App.Field<string>(form, "上一次翻译的文本")));
                 ClassMain.isVersion = true;
+                int? shownOn = null;
+                App.Field<WebBrowser>(form, "webBrowser1").ContextMenuStripChanged += (s, e) => shownOn = Thread.CurrentThread.ManagedThreadId;
                 App.Raise(view, "OnMouseUp", App.Left);
                 Assert.True(App.WaitFor(() => App.Field<string>(form, "上一次翻译的文本") == "world"));
+                // The worker shows its result through the window's own thread.
+                Assert.True(App.WaitFor(() => shownOn != null));
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, shownOn);
             }
         }
 
