@@ -334,7 +334,15 @@ namespace pdf
                 axSPApplication1.Dock = DockStyle.Fill;
                 context = new JavascriptContext();
                 timer1.Start();
-                this.toolStrip1.BackgroundImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + StringTable.ol99ukmDA(7876));
+                // A failed image or page load is logged in its own catch, so the rest of the start still runs.
+                try
+                {
+                    this.toolStrip1.BackgroundImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + StringTable.ol99ukmDA(7876));
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.ToString());
+                }
                 
                 //版本判断
                 string versionurl = StringTable.ol99ukmDA(7900);
@@ -344,11 +352,18 @@ namespace pdf
                     ClassMain.isVersion = false;
                 }
 
-                string url = StringTable.ol99ukmDA(8018);
-                string html = LanroTra.HttpGetPost.HttpPost(url, StringTable.ol99ukmDA(8138)+version);                
-                webBrowser1.DocumentText = html;
-                webBrowser1.Document.Write(html);
-                webBrowser1.Refresh();
+                try
+                {
+                    string url = StringTable.ol99ukmDA(8018);
+                    string html = LanroTra.HttpGetPost.HttpPost(url, StringTable.ol99ukmDA(8138)+version);                
+                    webBrowser1.DocumentText = html;
+                    webBrowser1.Document.Write(html);
+                    webBrowser1.Refresh();
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.ToString());
+                }
 
                 
                 

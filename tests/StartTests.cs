@@ -10,8 +10,12 @@ namespace pdf.Tests
         [Fact]
         public void The_main_window_opens_with_toolbar_menus_viewer_and_result_panel_and_fades_in()
         {
+            ClassMain.filePath = App.Sample;
             using (Form1 form = App.Open())
             {
+                ClassMain.filePath = "";
+                // The path given at launch opens even though the notice page cannot be shown.
+                Assert.NotNull(App.Field<AxiStylePDF.AxSPApplication>(form, "axSPApplication1").Documents.ActiveDocument);
                 ToolStrip toolbar = App.Field<ToolStrip>(form, "toolStrip1");
                 Assert.Equal(3, toolbar.Items.OfType<ToolStripDropDownButton>().Count());
                 Assert.Equal(11, App.Field<ToolStripDropDownButton>(form, "toolStripDropDownButton2").DropDownItems.Count);
