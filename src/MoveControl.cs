@@ -72,7 +72,8 @@ namespace pdf
                 new Point(x-1,y-1),
                 new Point(0,y-1), 
                 new Point(0,0) };
-            g.DrawLines(new Pen(Color.Black), p);//画一个线条封闭的多边行
+            g.DrawLines(Pens.Black, p);//画一个线条封闭的多边行
+            g.Dispose();
         }
 
 
