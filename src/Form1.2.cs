@@ -256,8 +256,7 @@ public partial class Form1 : Form
     {
         try
         {
-            // strCode is concatenated into the URL as given, with no escaping.
-            string url = 有道单词 + strCode + 有道单词查找;
+            string url = 有道单词 + Uri.EscapeDataString(strCode) + 有道单词查找;
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = 提交方法;
             request.Host = 网易主机Host;
@@ -395,11 +394,11 @@ public partial class Form1 : Form
                     // most once.
                     if (!File.Exists(filepath))
                     {
-                        ClassMain.HttpDownload(有道词典MP3发音 + dan + 英式发音, filepath);
+                        ClassMain.HttpDownload(有道词典MP3发音 + Uri.EscapeDataString(dan) + 英式发音, filepath);
                     }
                     if (!File.Exists(filepath2))
                     {
-                        ClassMain.HttpDownload(有道词典MP3发音 + dan + 美式发音, filepath2);
+                        ClassMain.HttpDownload(有道词典MP3发音 + Uri.EscapeDataString(dan) + 美式发音, filepath2);
                     }
                     sourceApolog = 美音读音 + pron_us + 发音链接 + filepath2 + 英音读音 + pron_uk + 发音链接 + filepath + MP3捷径版标签属性;
                 }
