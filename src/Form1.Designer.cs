@@ -120,8 +120,8 @@ namespace pdf
             this.splitContainer2.Panel2Collapsed = true;
             this.splitContainer2.Panel1.Controls.Add(this.webBrowser1);
             this.axSPApplication1.Dock = DockStyle.Fill;
-            this.axSPApplication1.OnViewLButtonUp += new AxiStylePDF._ISPApplicationEvents_OnViewLButtonUpEventHandler(this.aspx_OnViewLButtonUp);
-            this.axSPApplication1.OnDocumentChanged += new AxiStylePDF._ISPApplicationEvents_OnDocumentChangedEventHandler(this.aspx_OnDocumentChanged);
+            this.axSPApplication1.OnViewLButtonUp += new AxiStylePDF._ISPApplicationEvents_OnViewLButtonUpEventHandler(this.axSPApplication1_OnViewLButtonUp);
+            this.axSPApplication1.OnDocumentChanged += new AxiStylePDF._ISPApplicationEvents_OnDocumentChangedEventHandler(this.axSPApplication1_OnDocumentChanged);
             this.axSPApplication1.OnDocumentClose += new AxiStylePDF._ISPApplicationEvents_OnDocumentCloseEventHandler(this.axSPApplication1_OnDocumentClose);
             this.webBrowser1.Dock = DockStyle.Fill;
             this.webBrowser1.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.webBrowser1_DocumentCompleted);

@@ -342,7 +342,7 @@ namespace pdf
         }
 
         // 划选翻译
-        private void aspx_OnViewLButtonUp(object sender, AxiStylePDF._ISPApplicationEvents_OnViewLButtonUpEvent e)
+        private void axSPApplication1_OnViewLButtonUp(object sender, AxiStylePDF._ISPApplicationEvents_OnViewLButtonUpEvent e)
         {
             // This runs on every left-button release in the view. When nothing usable is selected
             // it ends at the empty check below.

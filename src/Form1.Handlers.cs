@@ -110,7 +110,7 @@ namespace pdf
             }
         }
 
-        private void aspx_OnDocumentChanged(object sender, _ISPApplicationEvents_OnDocumentChangedEvent e)
+        private void axSPApplication1_OnDocumentChanged(object sender, _ISPApplicationEvents_OnDocumentChangedEvent e)
         {
             try
             {
