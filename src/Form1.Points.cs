@@ -1,5 +1,4 @@
 using System.IO.Compression;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
@@ -9,7 +8,6 @@ namespace pdf
 {
     public partial class Form1 : Form
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void 判断积分()
         {
             // Services 1 to 3 form one group. Under 100 points the choice falls back to 1, from

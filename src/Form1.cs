@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using Newtonsoft.Json;
 using Bootstrap;
@@ -68,7 +67,6 @@ namespace pdf
         private ToolStripMenuItem 复制原文ToolStripMenuItem;
         private ToolStripMenuItem 复制译文ToolStripMenuItem;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Form1()
         {
             StartupHelper.Initialize();
@@ -91,7 +89,6 @@ namespace pdf
         internal static extern bool SetProcessWorkingSetSize(IntPtr pProcess, int dwMinimumWorkingSetSize, int dwMaximumWorkingSetSize);
         [DllImport("KERNEL32.DLL", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         internal static extern IntPtr GetCurrentProcess();
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void WndProc(ref Message m)
         {
             const int WM_ERASEBKGND = 0x0014;
@@ -99,7 +96,6 @@ namespace pdf
                 return;
             base.WndProc(ref m);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DoubleBuffer(Control control)
         {
             Control.ControlCollection cons = control.Controls;
@@ -121,7 +117,6 @@ namespace pdf
                 }
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void setFileName(string param)
         {
             try
@@ -140,7 +135,6 @@ namespace pdf
                 Console.WriteLine(ex.ToString());
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnProgramStarted(object state, bool timeout)
         {
             try
@@ -169,7 +163,6 @@ namespace pdf
         /// <summary>
         /// 获取参数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string getArgs(string fileName)
         {
             try
@@ -194,7 +187,6 @@ namespace pdf
         /// <summary>
         /// 清理文件夹
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clear()
         {
             getloginUrl();
@@ -203,7 +195,6 @@ namespace pdf
         /// <summary>
         /// 获取登录二维码
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void getloginUrl()
         {
             while (true)
@@ -221,7 +212,6 @@ namespace pdf
         /// <summary>
         /// 确认是否登录
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void getIsLogin(object t)
         {
             DateTime d1 = DateTime.Now;
@@ -273,7 +263,6 @@ namespace pdf
         /// <summary>
         /// 检查是否登录
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void isLogin()
         {
             if (ClassMain.isLogin)
@@ -312,7 +301,6 @@ namespace pdf
         /// <summary>
         /// 初始化程序运行
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Form1_Load(object sender, EventArgs e)
         {
             try
@@ -414,7 +402,6 @@ namespace pdf
         /// <summary>
         /// 读取窗口大小
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void readSize()
         {
             try
@@ -445,7 +432,6 @@ namespace pdf
         /// <summary>
         /// 显示窗口模式
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void readDanchuangkou()
         {
             try
@@ -469,7 +455,6 @@ namespace pdf
         /// <summary>
         /// 创建文件夹
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void createDirectoryInfo()
         {
             string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)+StringTable.ol99ukmDA(1698);
