@@ -98,8 +98,7 @@ namespace pdf
         }
         private void DoubleBuffer(Control control)
         {
-            Control.ControlCollection cons = control.Controls;
-            foreach (Control con in cons)
+            foreach (Control con in control.Controls)
             {
                 Type ctype = con.GetType();
                 if (ctype.Name.Equals(StringTable.ol99ukmDA(5358)) || ctype.Name.Equals(StringTable.ol99ukmDA(5386)) || ctype.Name.Equals(StringTable.ol99ukmDA(5402)) || ctype.Name.Equals(StringTable.ol99ukmDA(5420)) || ctype.Name.Equals(StringTable.ol99ukmDA(5434)) || ctype.Name.Equals(StringTable.ol99ukmDA(5466)) || ctype.Name.Equals(StringTable.ol99ukmDA(5480)) || ctype.Name.Equals(StringTable.ol99ukmDA(5510)) || ctype.Name.Equals(StringTable.ol99ukmDA(5420)) || ctype.Name.Equals(StringTable.ol99ukmDA(5534)))
@@ -169,10 +168,10 @@ namespace pdf
             {                
                 if (File.Exists(fileName))
                 {
-                    StreamReader temp = new StreamReader(fileName, Encoding.UTF8);
-                    string Reader = temp.ReadLine();
-                    temp.Close();
-                    return Reader;
+                    StreamReader reader = new StreamReader(fileName, Encoding.UTF8);
+                    string line = reader.ReadLine();
+                    reader.Close();
+                    return line;
                 }
                 return null;
             }
@@ -408,10 +407,10 @@ namespace pdf
             {
                 int desMaxwidth = SystemInformation.WorkingArea.Width;
                 int desMaxheight = SystemInformation.WorkingArea.Height;
-                string filename = ClassMain.readSize().Trim();
-                int height = Convert.ToInt32(filename.Split('|')[0]);
-                int width = Convert.ToInt32(filename.Split('|')[1]);
-                int isMaximized = Convert.ToInt32(filename.Split('|')[2]);
+                string size = ClassMain.readSize().Trim();
+                int height = Convert.ToInt32(size.Split('|')[0]);
+                int width = Convert.ToInt32(size.Split('|')[1]);
+                int splitterDistance = Convert.ToInt32(size.Split('|')[2]);
 
                 if (width >= desMaxwidth || height >= desMaxheight)
                 {
