@@ -261,8 +261,8 @@ public partial class Form1 : Form
             request.Method = 提交方法;
             request.Host = 网易主机Host;
             // The cookie text is rebuilt on every request from the current timestamp and local IP.
-            string rub = string.Format(网易Cookie, ClassMain.GetTimeStamp(), ClassMain.getIp());
-            CookieContainer cookie = ClassMain.strToCookie(rub, url);
+            string cookieText = string.Format(网易Cookie, ClassMain.GetTimeStamp(), ClassMain.getIp());
+            CookieContainer cookie = ClassMain.strToCookie(cookieText, url);
             request.CookieContainer = cookie;
             request.Accept = 网易Accept;
             request.UserAgent = 网易UserAgent;
@@ -277,7 +277,7 @@ public partial class Form1 : Form
                     result = reader.ReadToEnd();
                 }
             }
-            string romaji = "";
+            string meaning = "";
             string pron_us = "";
             string pron_uk = "";
             StringBuilder stringBuilder = new StringBuilder();
@@ -293,31 +293,30 @@ public partial class Form1 : Form
                 {
                     if (strs[2].Contains(美式发音))
                     {
-                        pron_us = strs[2].Split('<')[0] + "";
+                        pron_us = strs[2].Split('<')[0];
                     }
                     if (strs[1].Contains(英式发音))
                     {
-                        pron_uk = strs[1].Split('<')[0] + "";
+                        pron_uk = strs[1].Split('<')[0];
                     }
                 }
                 else if (strs.Length >= 2)
                 {
                     if (strs[1].Contains(美式发音))
                     {
-                        pron_us = strs[1].Split('<')[0] + "";
+                        pron_us = strs[1].Split('<')[0];
                     }
                     if (strs[1].Contains(英式发音))
                     {
-                        pron_uk = strs[1].Split('<')[0] + "";
+                        pron_uk = strs[1].Split('<')[0];
                     }
                 }
-                string[] first = HtmlProcess.GetElementsByTagAndClass(result, 网易单词HTML解析一, 网易单词HTML解析标签);
-                // first[0] and first2[0] throw when the section is missing. The catch then leaves
-                // romaji empty and stringBuilder holding whatever was appended so far.
-                string[] first2 = HtmlProcess.GetElementsByTagName(first[0], 网易单词HTML解析P标签);
-                romaji = HtmlProcess.StripHtml(first2[0]);
-                string[] array = first2;
-                foreach (string p in array)
+                string[] containers = HtmlProcess.GetElementsByTagAndClass(result, 网易单词HTML解析一, 网易单词HTML解析标签);
+                // containers[0] and paragraphs[0] throw when the section is missing. The catch then
+                // leaves meaning empty and stringBuilder holding whatever was appended so far.
+                string[] paragraphs = HtmlProcess.GetElementsByTagName(containers[0], 网易单词HTML解析P标签);
+                meaning = HtmlProcess.StripHtml(paragraphs[0]);
+                foreach (string p in paragraphs)
                 {
                     string str = HtmlProcess.StripHtml(p);
                     stringBuilder.Append(str + 字符换行);
@@ -326,61 +325,59 @@ public partial class Form1 : Form
             catch (Exception)
             {
             }
-            string jiejiehander = stringBuilder.ToString();
-            StringBuilder hapax = new StringBuilder();
+            string explanations = stringBuilder.ToString();
+            StringBuilder participles = new StringBuilder();
             try
             {
-                string[] jiejiehander2 = HtmlProcess.GetElementsByTagAndClass(result, 网易单词HTML解析一, 网易单词HTML解析标签);
-                string[] slabel = HtmlProcess.GetElementsByTagAndClass(jiejiehander2[0], 网易单词HTML解析Span标签, 网易单词HTML解析过去分词融);
-                hapax.Append(HtmlProcess.StripHtml(slabel[0]));
+                string[] containers = HtmlProcess.GetElementsByTagAndClass(result, 网易单词HTML解析一, 网易单词HTML解析标签);
+                string[] slabel = HtmlProcess.GetElementsByTagAndClass(containers[0], 网易单词HTML解析Span标签, 网易单词HTML解析过去分词融);
+                participles.Append(HtmlProcess.StripHtml(slabel[0]));
             }
             catch (Exception)
             {
             }
-            string hapax2 = "";
-            if (!string.IsNullOrEmpty(hapax.ToString().Trim()))
+            string participleGroup = "";
+            if (!string.IsNullOrEmpty(participles.ToString().Trim()))
             {
-                hapax2 = string.Format(有道单词过去分词组, hapax.ToString().Trim());
+                participleGroup = string.Format(有道单词过去分词组, participles.ToString().Trim());
             }
-            StringBuilder copyright = new StringBuilder();
+            StringBuilder wordForms = new StringBuilder();
             try
             {
-                string baseFom = HtmlProcess.GetElementById(result, 网易单词HTML解析变形词标签);
-                string[] baseFom2 = HtmlProcess.GetElementsByTagName(baseFom, 网易单词HTML解析P标签);
-                romaji = HtmlProcess.StripHtml(baseFom2[0]).Split('.')[1];
-                string[] inhanded = HtmlProcess.GetElementsByTagName(baseFom, 网易单词HTML解析Span标签);
+                string forms = HtmlProcess.GetElementById(result, 网易单词HTML解析变形词标签);
+                string[] formParagraphs = HtmlProcess.GetElementsByTagName(forms, 网易单词HTML解析P标签);
+                meaning = HtmlProcess.StripHtml(formParagraphs[0]).Split('.')[1];
+                string[] formSpans = HtmlProcess.GetElementsByTagName(forms, 网易单词HTML解析Span标签);
                 // Span i is paired with paragraph i. If there are more spans than paragraphs,
-                // baseFom2[i] throws and the entries gathered so far are kept.
-                for (int i = 0; i < inhanded.Length; i++)
+                // formParagraphs[i] throws and the entries gathered so far are kept.
+                for (int i = 0; i < formSpans.Length; i++)
                 {
-                    string[] p3 = HtmlProcess.GetElementsByTagName(inhanded[i], 网易单词HTML解析Li标签);
-                    copyright.Append(HtmlProcess.StripHtml(baseFom2[i]) + 字符换行);
-                    string[] array2 = p3;
-                    foreach (string li in array2)
+                    string[] items = HtmlProcess.GetElementsByTagName(formSpans[i], 网易单词HTML解析Li标签);
+                    wordForms.Append(HtmlProcess.StripHtml(formParagraphs[i]) + 字符换行);
+                    foreach (string li in items)
                     {
-                        copyright.Append(HtmlProcess.StripHtml(li) + 有道单词分号换行);
+                        wordForms.Append(HtmlProcess.StripHtml(li) + 有道单词分号换行);
                     }
-                    copyright.Append(字符换行);
+                    wordForms.Append(字符换行);
                 }
             }
             catch (Exception)
             {
             }
-            string copyright2 = "";
-            if (!string.IsNullOrEmpty(copyright.ToString().Trim()))
+            string wordFormGroup = "";
+            if (!string.IsNullOrEmpty(wordForms.ToString().Trim()))
             {
-                copyright2 = string.Format(有道单词变形词词组, copyright.ToString().Trim());
+                wordFormGroup = string.Format(有道单词变形词词组, wordForms.ToString().Trim());
             }
-            string sourceApolog = "";
+            string pronunciation = "";
             try
             {
                 // Audio is fetched only when a US pronunciation was found. The UK text may still
                 // be empty here.
                 if (!string.IsNullOrEmpty(pron_us))
                 {
-                    string dan = strCode;
-                    string filepath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 有道词典发音目录 + dan + uk_mp3;
-                    string filepath2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 有道词典发音目录 + dan + us_mp3;
+                    string filepath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 有道词典发音目录 + strCode + uk_mp3;
+                    string filepath2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 有道词典发音目录 + strCode + us_mp3;
                     string audioBase = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 有道词典发音目录;
                     // Both paths are checked before any download, so a word such as "..\x" that
                     // resolves outside the audio folder never reaches HttpDownload. The
@@ -394,20 +391,20 @@ public partial class Form1 : Form
                     // most once.
                     if (!File.Exists(filepath))
                     {
-                        ClassMain.HttpDownload(有道词典MP3发音 + Uri.EscapeDataString(dan) + 英式发音, filepath);
+                        ClassMain.HttpDownload(有道词典MP3发音 + Uri.EscapeDataString(strCode) + 英式发音, filepath);
                     }
                     if (!File.Exists(filepath2))
                     {
-                        ClassMain.HttpDownload(有道词典MP3发音 + Uri.EscapeDataString(dan) + 美式发音, filepath2);
+                        ClassMain.HttpDownload(有道词典MP3发音 + Uri.EscapeDataString(strCode) + 美式发音, filepath2);
                     }
-                    sourceApolog = 美音读音 + pron_us + 发音链接 + filepath2 + 英音读音 + pron_uk + 发音链接 + filepath + MP3捷径版标签属性;
+                    pronunciation = 美音读音 + pron_us + 发音链接 + filepath2 + 英音读音 + pron_uk + 发音链接 + filepath + MP3捷径版标签属性;
                 }
             }
             catch (Exception)
             {
             }
-            string sa = string.Format(有道单词大群组, strCode, romaji.Trim(), jiejiehander, hapax2, copyright2, sourceApolog);
-            return 有道词典翻译HTML捷径 + sa;
+            string entry = string.Format(有道单词大群组, strCode, meaning.Trim(), explanations, participleGroup, wordFormGroup, pronunciation);
+            return 有道词典翻译HTML捷径 + entry;
         }
         catch (Exception er)
         {
