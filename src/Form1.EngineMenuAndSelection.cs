@@ -29,9 +29,9 @@ namespace pdf
             有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
             ClassMain.InterfaceCount = 1;
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
-            Thread fz10 = new Thread(切换后翻译);
-            fz10.IsBackground = true;
-            fz10.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
         private void 谷歌智能云翻译ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -60,9 +60,9 @@ namespace pdf
             有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
             ClassMain.InterfaceCount = 2;
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
-            Thread fz12 = new Thread(切换后翻译);
-            fz12.IsBackground = true;
-            fz12.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
         /// <summary>
@@ -103,9 +103,9 @@ namespace pdf
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
             // 切换后翻译 runs off the UI thread. IsBackground lets the application exit without waiting
             // for it.
-            Thread fz11 = new Thread(切换后翻译);
-            fz11.IsBackground = true;
-            fz11.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
         private void 有道翻译中译英ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -135,9 +135,9 @@ namespace pdf
             有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8732);
             ClassMain.InterfaceCount = 8;
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
-            Thread fz15 = new Thread(切换后翻译);
-            fz15.IsBackground = true;
-            fz15.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
         private void 有道翻译英译中ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -166,9 +166,9 @@ namespace pdf
             有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
             ClassMain.InterfaceCount = 7;
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
-            Thread fz17 = new Thread(切换后翻译);
-            fz17.IsBackground = true;
-            fz17.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
         /// <summary>
@@ -188,9 +188,9 @@ namespace pdf
             有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
             ClassMain.InterfaceCount = 4;
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
-            Thread fz13 = new Thread(切换后翻译);
-            fz13.IsBackground = true;
-            fz13.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
@@ -219,9 +219,9 @@ namespace pdf
             有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
             ClassMain.InterfaceCount = 5;
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
-            Thread fz14 = new Thread(切换后翻译);
-            fz14.IsBackground = true;
-            fz14.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
         private void toolStripMenuItem6_Click(object sender, EventArgs e)
@@ -250,9 +250,9 @@ namespace pdf
             有道翻译中译英ToolStripMenuItem.Text = StringResources.StringTable.ol99ukmDA(8426);
             ClassMain.InterfaceCount = 6;
             ClassMain.writeJiekou(ClassMain.InterfaceCount.ToString());
-            Thread fz16 = new Thread(切换后翻译);
-            fz16.IsBackground = true;
-            fz16.Start();
+            Thread worker = new Thread(切换后翻译);
+            worker.IsBackground = true;
+            worker.Start();
         }
 
 
@@ -264,7 +264,7 @@ namespace pdf
             // that same field.
             if (e.field.Name == StringResources.StringTable.ol99ukmDA(20190))
             {
-                string str1 = "";
+                string text = "";
                 iStylePDF.ISPDocument doc = axSPApplication1.Documents.ActiveDocument;
                 iStylePDF.ISPFields fds = doc.Fields;
                 int numFds = fds.Count;
@@ -273,8 +273,8 @@ namespace pdf
                     if (fds[i].Name == StringResources.StringTable.ol99ukmDA(20206))
                     {
                         // The ?? keeps a null field value from throwing in Replace below. If no
-                        // field matches, str1 stays empty and the click ends at the empty check.
-                        str1 = fds[i].Value ?? "";
+                        // field matches, text stays empty and the click ends at the empty check.
+                        text = fds[i].Value ?? "";
                         break;
                     }
                 }
@@ -287,13 +287,12 @@ namespace pdf
                         MessageBox.Show(StringResources.StringTable.ol99ukmDA(20226), StringResources.StringTable.ol99ukmDA(6040), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
-                    string kk = str1;
                     // This is the same cleaning as for a selection: one string is removed, another
                     // is replaced, then the result is trimmed. Text that is empty after this is
                     // not translated and does not lead to a login prompt.
-                    string str2 = kk.Replace(StringResources.StringTable.ol99ukmDA(20274), "");
-                    str2 = str2.Replace(StringResources.StringTable.ol99ukmDA(20284), StringResources.StringTable.ol99ukmDA(20292)).Trim();
-                    if (string.IsNullOrEmpty(str2))
+                    string cleaned = text.Replace(StringResources.StringTable.ol99ukmDA(20274), "");
+                    cleaned = cleaned.Replace(StringResources.StringTable.ol99ukmDA(20284), StringResources.StringTable.ol99ukmDA(20292)).Trim();
+                    if (string.IsNullOrEmpty(cleaned))
                     {
                         return;
                     }
@@ -305,10 +304,10 @@ namespace pdf
                     }
                     // This is called after login succeeds and before the worker starts.
                     判断积分();
-                    Thread threadIo1 = new Thread(翻译);
-                    threadIo1.IsBackground = true;
+                    Thread worker = new Thread(翻译);
+                    worker.IsBackground = true;
                     // The cleaned text reaches 翻译 as its object parameter.
-                    threadIo1.Start(str2);
+                    worker.Start(cleaned);
                 }
                 catch (Exception ex)
                 {
@@ -356,10 +355,9 @@ namespace pdf
                 // If Text() returns null, the Replace call throws and the exception is caught
                 // below.
                 string selectionText = axSPApplication1.Documents.ActiveDocument.Selection.Text();
-                string kk = selectionText;
-                string str1 = kk.Replace(StringResources.StringTable.ol99ukmDA(20274), "");
-                str1 = str1.Replace(StringResources.StringTable.ol99ukmDA(20284), StringResources.StringTable.ol99ukmDA(20292)).Trim();
-                if (string.IsNullOrEmpty(str1))
+                string cleaned = selectionText.Replace(StringResources.StringTable.ol99ukmDA(20274), "");
+                cleaned = cleaned.Replace(StringResources.StringTable.ol99ukmDA(20284), StringResources.StringTable.ol99ukmDA(20292)).Trim();
+                if (string.IsNullOrEmpty(cleaned))
                 {
                     return;
                 }
@@ -370,10 +368,10 @@ namespace pdf
                     return;
                 }
                 判断积分();
-                Thread threadIo1 = new Thread(翻译);
-                threadIo1.IsBackground = true;
+                Thread worker = new Thread(翻译);
+                worker.IsBackground = true;
                 // The cleaned selection reaches 翻译 as its object parameter.
-                threadIo1.Start(str1);
+                worker.Start(cleaned);
             }
             catch (Exception ex)
             {
