@@ -20,12 +20,7 @@ namespace pdf
         {
             try
             {
-                string input = str != null ? str.ToString() : null;
-                if (input == null)
-                {
-                    input = "";
-                }
-                string text = input;
+                string text = str?.ToString() ?? "";
                 // The text and engine code are recorded before any engine call, so they stay set
                 // even when the call throws.
                 上一次翻译的文本 = text;
