@@ -23,9 +23,9 @@ namespace pdf
 
             try
             {
-                string ddd = ClassMain.readDanChuangKou().Trim();
+                string mode = ClassMain.readDanChuangKou().Trim();
                 // This setting forces createdNew to true, so every launch opens its own window.
-                if (ddd.Equals("danchuangkou"))
+                if (mode.Equals("danchuangkou"))
                 {
                     ClassMain.isDanChuangKou = false;
                     createdNew = true;
@@ -53,22 +53,21 @@ namespace pdf
                 Console.WriteLine(ex.ToString());
             }
 
-            if (createdNew==false)
+            if (!createdNew)
             {
-                 string suoYou = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);    // 读取电脑  C:\Users\我\AppData\Roaming  
-                 string suoYouPath = suoYou + "\\software\\vip.fmv";    //处理文件夹地址， 得到最终文件夹地址
-                 DirectoryInfo suoYouDir = new DirectoryInfo(suoYouPath);  // 创建文件夹信息对象，备检查和创建
-                 if (!suoYouDir.Exists)                                   // 检查文件夹是否存在      
+                 string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);    // 读取电脑  C:\Users\我\AppData\Roaming  
+                 string folderPath = appData + "\\software\\vip.fmv";    //处理文件夹地址， 得到最终文件夹地址
+                 DirectoryInfo folder = new DirectoryInfo(folderPath);  // 创建文件夹信息对象，备检查和创建
+                 if (!folder.Exists)                                   // 检查文件夹是否存在      
                  {
                       // 文件夹不存在，创建一个
-                      suoYouDir.Create();
+                      folder.Create();
                   }
 
-                  string qwe = "\\put.fmv";
-                  string vip = suoYouPath + qwe;     //拼接文件名
+                  string handOverPath = folderPath + "\\put.fmv";     //拼接文件名
                   // The file is overwritten, keeping only the latest path, and written before the
                   // signal so the running window can read it.
-                  StreamWriter sw = new StreamWriter(vip, false);
+                  StreamWriter sw = new StreamWriter(handOverPath, false);
                   sw.WriteLine(ClassMain.filePath);
                   sw.Close();
 
